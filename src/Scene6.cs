@@ -59,6 +59,8 @@ public partial class Scene6 : MonoBehaviour
         GameManager.Instance.Atm_Press_Dot = 0;
         GameManager.Instance.Put_Card = 0;
         GameManager.Instance.cardto_customer = true;
+        GameManager.Instance.Check_Level = 0;
+        GameManager.Instance.Click_Level = false;
 
         MyNum1.text = string.Empty;
         MyNum2.text = string.Empty;
