@@ -248,8 +248,10 @@ public class Drag : MonoBehaviour
 										GameManager.Instance.Call_Next=false;
 										GameObject.Find ("Thank_Sound").GetComponent<AudioSource> ().Play ();
 									}
+									// Only a taken piece sounds: a refused one keeps its Drag and
+									// would restart the sound on every frame it hovers here.
+									GameObject.Find ("Cash_Sound").GetComponent<AudioSource> ().Play ();
 								}
-								GameObject.Find ("Cash_Sound").GetComponent<AudioSource> ().Play ();
 
 							}
 						}

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -114,7 +115,12 @@ public partial class Scene6 : MonoBehaviour
                     val = 0;
                 }
                 MyNum1.GetComponent<Renderer> ().sortingOrder = 9;
-                MyNum1.text = string.Empty + val;
+                if (val == 11) {
+                    MyNum1.text = ".";
+                    GameManager.Instance.Count_Press_Dot++;
+                } else {
+                    MyNum1.text = string.Empty + val;
+                }
                 GameManager.Instance.Press_F1 = true;
                 GameManager.Instance.Val1 = val;
                 Plus.text = string.Empty;
@@ -185,18 +191,18 @@ public partial class Scene6 : MonoBehaviour
         // Only two or three filled positions are read; with fewer, PressPlus keeps its last value
         // and Count_Enternum is not reset.
         if (GameManager.Instance.Count_Enternum == 2) {
-            // The middle position is read from its text so a point there is kept: 4 and "5" give
-            // "45"; 4, "." and 5 give "4.5".
-            Plus.text = string.Empty + GameManager.Instance.Val1 + MyNum2.text;
+            // The first two positions are read from their text so a point there is kept: "4" and
+            // "5" give "45"; "4", "." and "5" give "4.5"; "." and "5" give ".5".
+            Plus.text = MyNum1.text + MyNum2.text;
             Plus.GetComponent<Renderer> ().sortingOrder = 0;
-            GameManager.Instance.PressPlus = float.Parse (Plus.text);
+            GameManager.Instance.PressPlus = float.Parse (Plus.text, CultureInfo.InvariantCulture);
             GameManager.Instance.Count_Enternum = 0;
         } 
         else if (GameManager.Instance.Count_Enternum == 3)
         {
-            Plus.text = string.Empty + GameManager.Instance.Val1 + MyNum2.text + GameManager.Instance.Val3;
+            Plus.text = MyNum1.text + MyNum2.text + GameManager.Instance.Val3;
             Plus.GetComponent<Renderer> ().sortingOrder = 0;
-            GameManager.Instance.PressPlus = float.Parse (Plus.text);
+            GameManager.Instance.PressPlus = float.Parse (Plus.text, CultureInfo.InvariantCulture);
             GameManager.Instance.Count_Enternum = 0;
         }
         if (GameManager.Instance.Enter_amount2 == false)
@@ -452,10 +458,10 @@ public partial class Scene6 : MonoBehaviour
             GameObject.Find("Button_Sound").GetComponent<AudioSource>().Play();
             MyNum1.GetComponent<Renderer>().sortingOrder = 0;
             MyNum2.GetComponent<Renderer>().sortingOrder = 0;
-            // Two positions: 5 and "0" give 50.
-            Plus.text = string.Empty + GameManager.Instance.Val1 + MyNum2.text;
+            // Two positions: "5" and "0" give 50.
+            Plus.text = MyNum1.text + MyNum2.text;
             Plus.GetComponent<Renderer>().sortingOrder = 9;
-            GameManager.Instance.PressEqual = float.Parse(Plus.text);
+            GameManager.Instance.PressEqual = float.Parse(Plus.text, CultureInfo.InvariantCulture);
             if (GameManager.Instance.PressEqual == GameManager.Instance.Cash_Received)
             {
                 // Exact payment leaves nothing owed, so Val1_assign becomes 0 and Update can
@@ -512,10 +518,11 @@ public partial class Scene6 : MonoBehaviour
             MyNum1.GetComponent<Renderer>().sortingOrder = 0;
             MyNum2.GetComponent<Renderer>().sortingOrder = 0;
             MyNum3.GetComponent<Renderer>().sortingOrder = 0;
-            // Three positions are read from the stored values: 1, 0 and 0 give 100.
-            Plus.text = string.Empty + GameManager.Instance.Val1 + GameManager.Instance.Val2 + GameManager.Instance.Val3;
+            // Three positions, the first read from its text so a point there is kept: "1", 0 and 0
+            // give 100.
+            Plus.text = MyNum1.text + GameManager.Instance.Val2 + GameManager.Instance.Val3;
             Plus.GetComponent<Renderer>().sortingOrder = 9;
-            GameManager.Instance.PressEqual = float.Parse(Plus.text);
+            GameManager.Instance.PressEqual = float.Parse(Plus.text, CultureInfo.InvariantCulture);
             if (GameManager.Instance.PressEqual == GameManager.Instance.Cash_Received)
             {
                 if (GameManager.Instance.Val1_assign == GameManager.Instance.Cash_Received)
@@ -584,16 +591,28 @@ public partial class Scene6 : MonoBehaviour
 
 
     /// <summary>
-    /// Card terminal keypad with four positions, ATnum1 to ATnum4, counted by Enter_Atm_Num. The
-    /// first position shows Num as given. Later positions take 1 to 9, 10 as 0 and 11 as a single
-    /// decimal point, and ignore other values. Presses after the fourth only play the sound.
+    /// Card terminal keypad with four positions, ATnum1 to ATnum4, counted by Enter_Atm_Num. Each
+    /// position takes 1 to 9, 10 as 0 and 11 as a single decimal point; later positions ignore
+    /// other values. Presses after the fourth only play the sound.
     /// </summary>
     void Enter_Atm_Amount(int Num)
     {
 
         if(GameManager.Instance.Enter_Atm_Num==0)
         {
-            ATnum1.text = string.Empty + Num;
+            if (Num == 10)
+            {
+                Num = 0;
+            }
+            if (Num == 11)
+            {
+                ATnum1.text = ".";
+                GameManager.Instance.Atm_Press_Dot++;
+            }
+            else
+            {
+                ATnum1.text = string.Empty + Num;
+            }
             GameManager.Instance.Enter_Atm_Num += 1;
         }
         else if(GameManager.Instance.Enter_Atm_Num==1)
@@ -693,7 +712,7 @@ public partial class Scene6 : MonoBehaviour
         // With nothing entered, Atm_Total_Val keeps its value from the previous attempt.
         if(GameManager.Instance.Enter_Atm_Num>0)
         {
-            GameManager.Instance.Atm_Total_Val = float.Parse(Total_A.text);
+            GameManager.Instance.Atm_Total_Val = float.Parse(Total_A.text, CultureInfo.InvariantCulture);
         }
 
         if(GameManager.Instance.Val1_assign== GameManager.Instance.Atm_Total_Val)

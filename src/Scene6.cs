@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine.Advertisements;
 using UnityEngine;
 
@@ -136,12 +137,13 @@ public partial class Scene6 : MonoBehaviour
         yield return new WaitForSeconds(1.3f);
         // The first three characters of the spawned object's name are its price. Every prefab in
         // MyObj must therefore start with a three-character number: "2.5..." gives 2.5 and
-        // "120..." gives 120. Anything else makes float.Parse throw and ends the coroutine.
+        // "120..." gives 120, read with a point whatever the device's locale. Anything else makes
+        // float.Parse throw and ends the coroutine.
         int mynum = Random.Range(0, MyObj.Length);
         GameObject myobj = Instantiate(MyObj[mynum]);
         Get_name = myobj.GetComponent<tk2dSprite>().name;
         Get_name = Get_name.Substring(0, 3);
-        GameManager.Instance.Obj_val = float.Parse(Get_name);
+        GameManager.Instance.Obj_val = float.Parse(Get_name, CultureInfo.InvariantCulture);
         iTween.MoveTo(myobj, iTween.Hash("x", -3.088384f, "y", -1.4573833f, "time", 0.8f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(0.6f);
         iTween.MoveTo(Calculator, iTween.Hash("x", -3.2052f, "y", 1.06f, "time", 0.5f, "easetype", iTween.EaseType.linear));

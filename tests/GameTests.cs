@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -64,6 +65,18 @@ public class GameTests : Play
 		Assert.Equal ("7.5", Text ("Plus"));
 		Assert.False (State.Amount_Check);
 		Assert.Equal (3.2377f, At ("Bag").x, 3);
+
+		// A device whose locale writes 7,5 still reads the item's 7.5 and the typed 7 . 5.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo ("fr-FR");
+		try {
+			Open_Shop (2, "Scene6", 1);
+			Do ("click Level1", "wait 3.7");
+			Price_Item ();
+			Assert.Equal (7.5f, State.Val1_assign);
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
