@@ -142,7 +142,7 @@ public class Drag : MonoBehaviour
 									GameObject.Find("Indicator4").transform.transform.position = new Vector2(2.5323f,-1.5477f);
 									iTween.MoveTo(GameObject.Find("Indicator4"),iTween.Hash("x",1.8994f,"y",0.6543f,"time",0.7f,"easetype",iTween.EaseType.linear,"looptype","loop"));
 									// Clearing this opens the change zone further down.
-									GameManager.Instance.Put_in_Couter=false;
+									GameManager.Instance.Put_in_Counter=false;
 								}
 								// Destroy is deferred to the end of the frame, so the checks below
 								// still run on this object.
@@ -181,7 +181,7 @@ public class Drag : MonoBehaviour
 					{
 						if(gameObject.transform.position.y<1.56f)
 						{
-							if(!GameManager.Instance.Put_in_Couter)
+							if(!GameManager.Instance.Put_in_Counter)
 							{
 								// Returned_Amount holds only the current piece; Returned_Amount2
 								// is the running total shown on screen.

@@ -15,7 +15,7 @@ public class GameManager {
 	public bool Enter_amount2;
 	public bool Calculate_Total;
 	public bool Call_Next;
-	public bool Put_in_Couter;
+	public bool Put_in_Counter;
 
 	public int Count_Press;
 	public float PressPlus;
@@ -40,7 +40,7 @@ public class GameManager {
 	public float Obj_val;
 
 
-	public float Remianning_Time;
+	public float Remaining_Time;
 	public bool Stop_Time;
 
 	public Vector3 Old_Pos;

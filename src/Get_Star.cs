@@ -10,11 +10,11 @@ public class Get_Star : MonoBehaviour {
 	protected virtual string Score_Key { get { return "TotalScore"; } }
 
 	// 3 stars above 60 s left, 2 above 30 s, else 1; shown one after another on Level_Comp.
-	IEnumerator Assign_Starts () {
+	IEnumerator Assign_Stars () {
 		int stars = 1;
-		if ( GameManager.Instance.Remianning_Time > 60 )
+		if ( GameManager.Instance.Remaining_Time > 60 )
 			stars = 3;
-		else if ( GameManager.Instance.Remianning_Time > 30 )
+		else if ( GameManager.Instance.Remaining_Time > 30 )
 			stars = 2;
 		PlayerPrefs.SetInt (Score_Key, PlayerPrefs.GetInt (Score_Key) + stars);
 		for ( int i = 1; i <= stars; i++ )

@@ -465,7 +465,7 @@ public partial class Scene6 : MonoBehaviour
             if (GameManager.Instance.PressEqual == GameManager.Instance.Cash_Received)
             {
                 // Exact payment leaves nothing owed, so Val1_assign becomes 0 and Update can
-                // finish the round. Put_in_Couter is cleared only on this path.
+                // finish the round. Put_in_Counter is cleared only on this path.
                 if (GameManager.Instance.Val1_assign == GameManager.Instance.Cash_Received)
                 {
 
@@ -473,7 +473,7 @@ public partial class Scene6 : MonoBehaviour
                     Plus.text = string.Empty + GameManager.Instance.Val1_assign;
                     iTween.MoveTo(Counter, iTween.Hash("x", 3.07f, "y", -1.504142f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     GameManager.Instance.Calculate_Total = false;
-                    GameManager.Instance.Put_in_Couter = false;
+                    GameManager.Instance.Put_in_Counter = false;
                     GameObject.Find("Equal").GetComponent<tk2dButton>().enabled = false;
                     Indicator2.GetComponent<Renderer>().sortingOrder = 20;
                     Indicator2.transform.position = new Vector2(3.25f, 0.6196f);
@@ -532,7 +532,7 @@ public partial class Scene6 : MonoBehaviour
                     Plus.text = string.Empty + GameManager.Instance.Val1_assign;
                     iTween.MoveTo(Counter, iTween.Hash("x", 3.07f, "y", -1.504142f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     GameManager.Instance.Calculate_Total = false;
-                    GameManager.Instance.Put_in_Couter = false;
+                    GameManager.Instance.Put_in_Counter = false;
                     GameObject.Find("Equal").GetComponent<tk2dButton>().enabled = false;
                     Indicator2.GetComponent<Renderer>().sortingOrder = 20;
                     Indicator2.transform.position = new Vector2(3.25f, 0.6196f);
@@ -571,7 +571,7 @@ public partial class Scene6 : MonoBehaviour
     /// clickable. With neither flag cleared, as when Update starts this before a choice, the prompt
     /// sprite is left unchanged.
     /// </summary>
-    IEnumerator Recieve_Cash()
+    IEnumerator Receive_Cash()
     {
         yield return new WaitForSeconds(0.3f);
         if (GameManager.Instance.Payment_Cash == false)

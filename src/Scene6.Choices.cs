@@ -9,7 +9,7 @@ using UnityEngine;
 			iTween.MoveTo (Payment, iTween.Hash ("x", 0f, "y", 6.51f, "time", 0.3f, "easetype", iTween.EaseType.linear));
 			GameManager.Instance.Payment_Cash = false;
 			GameObject.Find ("Click2_Sound").GetComponent<AudioSource> ().Play ();
-			StartCoroutine ("Recieve_Cash");
+			StartCoroutine ("Receive_Cash");
 		}
 
 		void Make_Payment_card()
@@ -18,7 +18,7 @@ using UnityEngine;
 			iTween.MoveTo (Payment, iTween.Hash ("x", 0f, "y", 6.51f, "time", 0.3f, "easetype", iTween.EaseType.linear));
 			GameManager.Instance.Payment_Card = false;
 			GameObject.Find ("Click2_Sound").GetComponent<AudioSource> ().Play ();
-			StartCoroutine ("Recieve_Cash");
+			StartCoroutine ("Receive_Cash");
 		}
 
 		// Sent by the buttons Level1 to Level5 on Leve_Bg: starts the round and its timer.

@@ -40,7 +40,7 @@ public partial class Scene6 : MonoBehaviour
         GameManager.Instance.Enter_amount = true;
         GameManager.Instance.Enter_amount2 = true;
         GameManager.Instance.Call_Next = true;
-        GameManager.Instance.Put_in_Couter = true;
+        GameManager.Instance.Put_in_Counter = true;
         GameManager.Instance.Press_Val = true;
         GameManager.Instance.Calculate_Total = true;
         GameManager.Instance.Stop_Time = true;
@@ -52,7 +52,7 @@ public partial class Scene6 : MonoBehaviour
         GameManager.Instance.Total_Amount = 0;
         GameManager.Instance.Count_Press_Dot = 0;
         // Round length in seconds; Update counts it down only while Stop_Time is false.
-        GameManager.Instance.Remianning_Time = 90;
+        GameManager.Instance.Remaining_Time = 90;
         GameManager.Instance.Returned_Amount2 = 0;
         GameManager.Instance.Enter_Atm_Num = 0;
         GameManager.Instance.Atm_Nums = 0;
@@ -174,7 +174,7 @@ public partial class Scene6 : MonoBehaviour
                 StartCoroutine("Move_Bag");
                 GameManager.Instance.Click_Level = true;
             }
-            if (GameManager.Instance.Count_Order == paymentOrder && GameManager.Instance.Remianning_Time > 0)
+            if (GameManager.Instance.Count_Order == paymentOrder && GameManager.Instance.Remaining_Time > 0)
             {
                 GameManager.Instance.Returned_Amount = 0;
                 iTween.MoveTo(Payment, iTween.Hash("x", 0f, "y", 0.51f, "time", 0.3f, "easetype", iTween.EaseType.linear));
@@ -186,7 +186,7 @@ public partial class Scene6 : MonoBehaviour
                 if (level > 1)
                 {
                     Boy.GetComponent<tk2dButton>().enabled = true;
-                    StartCoroutine("Recieve_Cash");
+                    StartCoroutine("Receive_Cash");
                 }
                 // Moving past paymentOrder makes this block run once per round.
                 GameManager.Instance.Count_Order = paymentOrder + 1;
@@ -194,12 +194,12 @@ public partial class Scene6 : MonoBehaviour
         }
 
         // The time is shown truncated: 12.7 seconds left reads "Time: 12".
-        if (GameManager.Instance.Remianning_Time > 0 && !GameManager.Instance.Stop_Time)
+        if (GameManager.Instance.Remaining_Time > 0 && !GameManager.Instance.Stop_Time)
         {
-            GameManager.Instance.Remianning_Time -= Time.deltaTime;
-            Timer.text = "Time: " + (int)GameManager.Instance.Remianning_Time;
+            GameManager.Instance.Remaining_Time -= Time.deltaTime;
+            Timer.text = "Time: " + (int)GameManager.Instance.Remaining_Time;
         }
-        else if (GameManager.Instance.Remianning_Time <= 0 && !GameManager.Instance.Stop_Time)
+        else if (GameManager.Instance.Remaining_Time <= 0 && !GameManager.Instance.Stop_Time)
         {
             // Stop_Time is set at the end so the failure panel is shown only once.
             iTween.MoveTo(Level_Failed, iTween.Hash("x", 0f, "y", 0.32f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce));
@@ -214,25 +214,25 @@ public partial class Scene6 : MonoBehaviour
         // The round is won when the amount owed, Val1_assign, is back to 0 with time left.
         // Call_Next and Customer_Bill must both have been cleared for this to fire, and they are
         // set again below so it fires once.
-        if (GameManager.Instance.Val1_assign == 0 && !GameManager.Instance.Call_Next && GameManager.Instance.Remianning_Time > 0 && !GameManager.Instance.Customer_Bill)
+        if (GameManager.Instance.Val1_assign == 0 && !GameManager.Instance.Call_Next && GameManager.Instance.Remaining_Time > 0 && !GameManager.Instance.Customer_Bill)
         {
             GameObject.Find("Particle_3").GetComponent<ParticleSystem>().Play();
             if (GameObject.Find("Scene6"))
             {
                 // The star rating is handed to the component of whichever scene marker is present.
-                GameObject.Find("Scene6").GetComponent<Get_Star>().StartCoroutine("Assign_Starts");
+                GameObject.Find("Scene6").GetComponent<Get_Star>().StartCoroutine("Assign_Stars");
             }
             else if (GameObject.Find("Scene9"))
             {
-                GameObject.Find("Scene9").GetComponent<Get_Star2>().StartCoroutine("Assign_Starts");
+                GameObject.Find("Scene9").GetComponent<Get_Star2>().StartCoroutine("Assign_Stars");
             }
             else if (GameObject.Find("Scene5"))
             {
-                GameObject.Find("Scene5").GetComponent<Get_Star5>().StartCoroutine("Assign_Starts");
+                GameObject.Find("Scene5").GetComponent<Get_Star5>().StartCoroutine("Assign_Stars");
             }
             else if (GameObject.Find("Scene11"))
             {
-                GameObject.Find("Scene11").GetComponent<Get_Star6>().StartCoroutine("Assign_Starts");
+                GameObject.Find("Scene11").GetComponent<Get_Star6>().StartCoroutine("Assign_Stars");
             }
             iTween.MoveTo(Level_Comp, iTween.Hash("x", 0f, "y", 0.32f, "time", 1f, "easetype", iTween.EaseType.easeInOutBounce));
             // Parenting the bag to the customer makes it leave with him.

@@ -142,7 +142,7 @@ public class GameTests : Play
 		Fill_Till ();
 		Assert.Equal (50, State.Total_Amount);
 		Assert.Equal ("return-balance", Sprite ("Text1"));
-		Assert.False (State.Put_in_Couter);
+		Assert.False (State.Put_in_Counter);
 		Assert.Null (Find ("Cash50"));
 	}
 
@@ -199,7 +199,7 @@ public class GameTests : Play
 	{
 		PlayerPrefs.SetInt (key, 4);
 		Do ("load " + scene, "wait 0.1");
-		State.Remianning_Time = time_left;
+		State.Remaining_Time = time_left;
 		State.Call_Next = false;
 		State.Customer_Bill = false;
 		Do ("wait 1.5");
