@@ -88,7 +88,7 @@ public class Drag : MonoBehaviour
 							
 								iTween.MoveTo(GameObject.Find("Indicator"),iTween.Hash("x",-8.2377f,"y",-2.077f,"time",0.5f,"easetype",iTween.EaseType.linear));
 								GameManager.Instance.Amount_Check=true;
-								GameManager.Instance.Click_Level=false;
+								GameManager.Instance.Item_Called=false;
 								GameManager.Instance.Count_Order++;
 							}
 						}
@@ -147,9 +147,9 @@ public class Drag : MonoBehaviour
 								// Destroy is deferred to the end of the frame, so the checks below
 								// still run on this object.
 								Destroy(this.gameObject);
-								// Val1_assign 0 means no change is due, so the change step is
+								// Amount_Due 0 means no change is due, so the change step is
 								// skipped and the receipt step starts at once.
-								if(GameManager.Instance.Val1_assign==0 && (GameManager.Instance.Cash_Received==GameManager.Instance.Total_Amount))
+								if(GameManager.Instance.Amount_Due==0 && (GameManager.Instance.Cash_Received==GameManager.Instance.Total_Amount))
 								{
 									GameObject.Find ("Text1").GetComponent<tk2dSprite> ().SetSprite ("place-receipt");
 									iTween.ScaleTo(GameObject.Find("Voucher"),iTween.Hash("scale",new Vector3(0.3f,0.3f,0f),"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -183,7 +183,7 @@ public class Drag : MonoBehaviour
 						{
 							if(!GameManager.Instance.Put_in_Counter)
 							{
-								// Returned_Amount holds only the current piece; Returned_Amount2
+								// Returned_Amount holds only the current piece; Returned_Total
 								// is the running total shown on screen.
 								if(gameObject.transform.tag=="5rupee")
 								GameManager.Instance.Returned_Amount=5;
@@ -204,32 +204,32 @@ public class Drag : MonoBehaviour
 								// springs back on release. With 7.5 due: 5 leaves 2.5, a 10 is
 								// refused, 2 leaves 0.5, and 0.5 leaves 0. Halves and quarters are
 								// exact in float, so these steps land exactly on 0.
-								if(GameManager.Instance.Returned_Amount<=GameManager.Instance.Val1_assign)
+								if(GameManager.Instance.Returned_Amount<=GameManager.Instance.Amount_Due)
 								{
-									GameManager.Instance.Val1_assign=GameManager.Instance.Val1_assign-GameManager.Instance.Returned_Amount;
+									GameManager.Instance.Amount_Due=GameManager.Instance.Amount_Due-GameManager.Instance.Returned_Amount;
 									gameObject.transform.parent = GameObject.Find("Boy").transform;
-									GameManager.Instance.Returned_Amount2 = GameManager.Instance.Returned_Amount2 + GameManager.Instance.Returned_Amount;
+									GameManager.Instance.Returned_Total = GameManager.Instance.Returned_Total + GameManager.Instance.Returned_Amount;
 									// Whichever scene root exists is used; each carries a Scene6
 									// component.
 									if(GameObject.Find("Scene6"))
 									{
 										GameObject.Find("Scene6").GetComponent<Scene6>().Cash_Returned.GetComponent<Renderer>().sortingOrder=15;
-										GameObject.Find("Scene6").GetComponent<Scene6>().Cash_Returned.text ="Cash Returned = "+GameManager.Instance.Returned_Amount2;
+										GameObject.Find("Scene6").GetComponent<Scene6>().Cash_Returned.text ="Cash Returned = "+GameManager.Instance.Returned_Total;
 									}
 									else if(GameObject.Find("Scene9"))
 									{
 										GameObject.Find("Scene9").GetComponent<Scene6>().Cash_Returned.GetComponent<Renderer>().sortingOrder=15;
-										GameObject.Find("Scene9").GetComponent<Scene6>().Cash_Returned.text ="Cash Returned = "+GameManager.Instance.Returned_Amount2;
+										GameObject.Find("Scene9").GetComponent<Scene6>().Cash_Returned.text ="Cash Returned = "+GameManager.Instance.Returned_Total;
 									}
 									else if (GameObject.Find("Scene5"))
 									{
 										GameObject.Find("Scene5").GetComponent<Scene6>().Cash_Returned.GetComponent<Renderer>().sortingOrder=15;
-										GameObject.Find("Scene5").GetComponent<Scene6>().Cash_Returned.text ="Cash Returned = "+GameManager.Instance.Returned_Amount2;
+										GameObject.Find("Scene5").GetComponent<Scene6>().Cash_Returned.text ="Cash Returned = "+GameManager.Instance.Returned_Total;
 									}
 									else if(GameObject.Find("Scene11"))
 									{
 										GameObject.Find("Scene11").GetComponent<Scene6>().Cash_Returned.GetComponent<Renderer>().sortingOrder=15;
-										GameObject.Find("Scene11").GetComponent<Scene6>().Cash_Returned.text ="Cash Returned = "+GameManager.Instance.Returned_Amount2;
+										GameObject.Find("Scene11").GetComponent<Scene6>().Cash_Returned.text ="Cash Returned = "+GameManager.Instance.Returned_Total;
 									}
 
 									
@@ -237,7 +237,7 @@ public class Drag : MonoBehaviour
 									iTween.MoveTo(gameObject,iTween.Hash("x",1.810494f,"y",1.185447f,"time",0.5f,"easetype",iTween.EaseType.spring));
 									gameObject.GetComponent<Renderer>().sortingOrder=7;
 				           
-				if(GameManager.Instance.Val1_assign==0)
+				if(GameManager.Instance.Amount_Due==0)
 				{
 					GameObject.Find ("Text1").GetComponent<tk2dSprite>().SetSprite("place-receipt");
 					iTween.ScaleTo(GameObject.Find("Voucher"),iTween.Hash("scale",new Vector3(0.3f,0.3f,0f),"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -322,7 +322,7 @@ public class Drag : MonoBehaviour
 								gameObject.GetComponent<Renderer>().sortingOrder=6;
 
 								GameManager.Instance.Call_Next=false;
-								GameManager.Instance.Val1_assign=0;
+								GameManager.Instance.Amount_Due=0;
 								GameManager.Instance.cardto_customer=true;
 								GameObject.Find("Indicator8").GetComponent<Renderer>().sortingOrder=0;
 								iTween.Stop(GameObject.Find("Indicator8"),"MoveTo");

@@ -32,12 +32,13 @@ public class GameManager {
 	public float PressEqual;
 
 	/// <summary>
-	/// Change still due. It is a float because change can include 0.5 and 0.25 coins.
+	/// The amount owed for the round, then the change still due. It is a float because change can
+	/// include 0.5 and 0.25 coins.
 	/// </summary>
-	public float Val1_assign;
+	public float Amount_Due;
 	public int Val2_assign;
 
-	public float Obj_val;
+	public float Item_Price;
 
 
 	public float Remaining_Time;
@@ -47,9 +48,9 @@ public class GameManager {
 
 	public int Count_Enternum,Count_Press_Dot;
 
-	public bool Click_Level;
-	public int Check_Level;
-	public float Returned_Amount2;
+	public bool Item_Called;
+	public int Selected_Level;
+	public float Returned_Total;
 	public bool Payment_Cash,Payment_Card;
 	public int Enter_Atm_Num,Atm_Nums,Atm_Press_Dot;
 	public float Atm_Total_Val;

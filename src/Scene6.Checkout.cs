@@ -209,16 +209,16 @@ public partial class Scene6 : MonoBehaviour
         {
             // This is an exact float match against the price parsed in Move_Bag. Both values come
             // from parsing decimal text, so the same typed text gives the same value.
-            if (GameManager.Instance.Obj_val == GameManager.Instance.PressPlus) {
-                // Val1_assign is the amount owed for the round and adds up each correctly priced
+            if (GameManager.Instance.Item_Price == GameManager.Instance.PressPlus) {
+                // Amount_Due is the amount owed for the round and adds up each correctly priced
                 // item.
-                GameManager.Instance.Val1_assign = GameManager.Instance.Val1_assign + GameManager.Instance.PressPlus;
+                GameManager.Instance.Amount_Due = GameManager.Instance.Amount_Due + GameManager.Instance.PressPlus;
                 Plus.GetComponent<Renderer> ().sortingOrder = 9;
                 MyNum1.GetComponent<Renderer> ().sortingOrder = 0;
                 MyNum2.GetComponent<Renderer> ().sortingOrder = 0;
                 MyNum3.GetComponent<Renderer> ().sortingOrder = 0;
                 Indicator.GetComponent<Renderer> ().sortingOrder = 12;
-                Plus.text = string.Empty + GameManager.Instance.Val1_assign;
+                Plus.text = string.Empty + GameManager.Instance.Amount_Due;
                 GameManager.Instance.Amount_Check = false;
                 GameManager.Instance.Press_F1 = false;
                 GameManager.Instance.Press_F2 = false;
@@ -266,7 +266,7 @@ public partial class Scene6 : MonoBehaviour
         MyNum2.text = string.Empty;
         MyNum3.text = string.Empty;
         Text1.text = string.Empty;
-        Plus.text = string.Empty + GameManager.Instance.Val1_assign;
+        Plus.text = string.Empty + GameManager.Instance.Amount_Due;
         Plus.GetComponent<Renderer> ().sortingOrder = 9;
         MyNum1.GetComponent<Renderer> ().sortingOrder = 0;
         MyNum2.GetComponent<Renderer> ().sortingOrder = 0;
@@ -290,13 +290,13 @@ public partial class Scene6 : MonoBehaviour
     {
         if (GameManager.Instance.Payment_Cash == false)
         {
-            if (GameManager.Instance.Val1_assign <= 10)
+            if (GameManager.Instance.Amount_Due <= 10)
             {
                 iTween.MoveTo(GameObject.Find("Cash10"), iTween.Hash("x", 2.080103f, "y", 0.8890951f, "time", 0.1f, "easetype", iTween.EaseType.linear));
                 Cash_R.text = " $10";
                 GameManager.Instance.Cash_Received = 10;
             }
-            else if (GameManager.Instance.Val1_assign <= 20)
+            else if (GameManager.Instance.Amount_Due <= 20)
             {
                 Cash_R.text = " $20";
                 GameManager.Instance.Cash_Received = 20;
@@ -304,13 +304,13 @@ public partial class Scene6 : MonoBehaviour
                 iTween.MoveTo(GameObject.Find("2Cash10"), iTween.Hash("x", 2.080103f, "y", 0f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 
             }
-            else if (GameManager.Instance.Val1_assign <= 50)
+            else if (GameManager.Instance.Amount_Due <= 50)
             {
                 iTween.MoveTo(GameObject.Find("Cash50"), iTween.Hash("x", 2.080103f, "y", 0.8890951f, "time", 0.1f, "easetype", iTween.EaseType.linear));
                 Cash_R.text = " $50";
                 GameManager.Instance.Cash_Received = 50;
             }
-            else if (GameManager.Instance.Val1_assign <= 60)
+            else if (GameManager.Instance.Amount_Due <= 60)
             {
                 iTween.MoveTo(GameObject.Find("Cash50"), iTween.Hash("x", 2.080103f, "y", 0.8890951f, "time", 0.1f, "easetype", iTween.EaseType.linear));
                 iTween.MoveTo(GameObject.Find("Cash10"), iTween.Hash("x", 2.080103f, "y", 0.4174f, "time", 0.1f, "easetype", iTween.EaseType.linear));
@@ -318,7 +318,7 @@ public partial class Scene6 : MonoBehaviour
                 GameManager.Instance.Cash_Received = 60;
 
             }
-            else if (GameManager.Instance.Val1_assign < 70)
+            else if (GameManager.Instance.Amount_Due < 70)
             {
                 iTween.MoveTo(GameObject.Find("Cash50"), iTween.Hash("x", 2.080103f, "y", 0.8890951f, "time", 0.1f, "easetype", iTween.EaseType.linear));
                 iTween.MoveTo(GameObject.Find("Cash10"), iTween.Hash("x", 2.080103f, "y", 0.4174f, "time", 0.1f, "easetype", iTween.EaseType.linear));
@@ -327,20 +327,20 @@ public partial class Scene6 : MonoBehaviour
                 GameManager.Instance.Cash_Received = 70;
 
             }
-            else if (GameManager.Instance.Val1_assign < 100)
+            else if (GameManager.Instance.Amount_Due < 100)
             {
                 Cash_R.text = " $100";
                 GameManager.Instance.Cash_Received = 100;
                 iTween.MoveTo(GameObject.Find("Cash100"), iTween.Hash("x", 2.080103f, "y", 0.8890951f, "time", 0.1f, "easetype", iTween.EaseType.linear));
             }
-            else if (GameManager.Instance.Val1_assign == 100)
+            else if (GameManager.Instance.Amount_Due == 100)
             {
                 Cash_R.text = " $100";
                 GameManager.Instance.Cash_Received = 100;
                 iTween.MoveTo(GameObject.Find("Cash100"), iTween.Hash("x", 2.080103f, "y", 0.8890951f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 
             }
-            else if (GameManager.Instance.Val1_assign < 140)
+            else if (GameManager.Instance.Amount_Due < 140)
             {
                 Cash_R.text = " $150";
                 GameManager.Instance.Cash_Received = 150;
@@ -348,7 +348,7 @@ public partial class Scene6 : MonoBehaviour
                 iTween.MoveTo(GameObject.Find("Cash50"), iTween.Hash("x", 2.080103f, "y", 0.4174f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 
             }
-            else if (GameManager.Instance.Val1_assign < 200)
+            else if (GameManager.Instance.Amount_Due < 200)
             {
                 Cash_R.text = " $200";
                 GameManager.Instance.Cash_Received = 200;
@@ -356,7 +356,7 @@ public partial class Scene6 : MonoBehaviour
                 iTween.MoveTo(GameObject.Find("1Cash100"), iTween.Hash("x", 2.080103f, "y", 0.4174f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 
             }
-            else if (GameManager.Instance.Val1_assign < 250)
+            else if (GameManager.Instance.Amount_Due < 250)
             {
                 Cash_R.text = " $250";
                 GameManager.Instance.Cash_Received = 250;
@@ -365,7 +365,7 @@ public partial class Scene6 : MonoBehaviour
                 iTween.MoveTo(GameObject.Find("Cash50"), iTween.Hash("x", 2.080103f, "y", 0f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 
             }
-            else if (GameManager.Instance.Val1_assign < 300)
+            else if (GameManager.Instance.Amount_Due < 300)
             {
                 Cash_R.text = " $300";
                 GameManager.Instance.Cash_Received = 300;
@@ -373,7 +373,7 @@ public partial class Scene6 : MonoBehaviour
                 iTween.MoveTo(GameObject.Find("1Cash100"), iTween.Hash("x", 2.080103f, "y", 0.4174f, "time", 0.1f, "easetype", iTween.EaseType.linear));
                 iTween.MoveTo(GameObject.Find("2Cash100"), iTween.Hash("x", 2.080103f, "y", 0f, "time", 0.1f, "easetype", iTween.EaseType.linear));
             }
-            else if (GameManager.Instance.Val1_assign < 400)
+            else if (GameManager.Instance.Amount_Due < 400)
             {
                 Cash_R.text = " $400";
                 GameManager.Instance.Cash_Received = 400;
@@ -383,7 +383,7 @@ public partial class Scene6 : MonoBehaviour
                 iTween.MoveTo(GameObject.Find("3Cash100"), iTween.Hash("x", 2.080103f, "y", 0f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 
             }
-            else if (GameManager.Instance.Val1_assign < 450)
+            else if (GameManager.Instance.Amount_Due < 450)
             {
                 Cash_R.text = " $450";
                 GameManager.Instance.Cash_Received = 450;
@@ -464,13 +464,13 @@ public partial class Scene6 : MonoBehaviour
             GameManager.Instance.PressEqual = float.Parse(Plus.text, CultureInfo.InvariantCulture);
             if (GameManager.Instance.PressEqual == GameManager.Instance.Cash_Received)
             {
-                // Exact payment leaves nothing owed, so Val1_assign becomes 0 and Update can
+                // Exact payment leaves nothing owed, so Amount_Due becomes 0 and Update can
                 // finish the round. Put_in_Counter is cleared only on this path.
-                if (GameManager.Instance.Val1_assign == GameManager.Instance.Cash_Received)
+                if (GameManager.Instance.Amount_Due == GameManager.Instance.Cash_Received)
                 {
 
-                    GameManager.Instance.Val1_assign = GameManager.Instance.Val1_assign - GameManager.Instance.Cash_Received;
-                    Plus.text = string.Empty + GameManager.Instance.Val1_assign;
+                    GameManager.Instance.Amount_Due = GameManager.Instance.Amount_Due - GameManager.Instance.Cash_Received;
+                    Plus.text = string.Empty + GameManager.Instance.Amount_Due;
                     iTween.MoveTo(Counter, iTween.Hash("x", 3.07f, "y", -1.504142f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     GameManager.Instance.Calculate_Total = false;
                     GameManager.Instance.Put_in_Counter = false;
@@ -488,12 +488,12 @@ public partial class Scene6 : MonoBehaviour
                     // its first character, the minus sign, leaves the change: 65 - 70 = -5 shows
                     // "5". This relies on the difference being negative; otherwise a digit would
                     // be dropped.
-                    GameManager.Instance.Val1_assign = GameManager.Instance.Val1_assign - GameManager.Instance.Cash_Received;
-                    Plus.text = string.Empty + GameManager.Instance.Val1_assign;
+                    GameManager.Instance.Amount_Due = GameManager.Instance.Amount_Due - GameManager.Instance.Cash_Received;
+                    Plus.text = string.Empty + GameManager.Instance.Amount_Due;
                     Plus.text = Plus.text.Remove(0, 1);
-                    // Val1_assign now holds the change still owed, and Update ends the round only
+                    // Amount_Due now holds the change still owed, and Update ends the round only
                     // once it is back to 0.
-                    GameManager.Instance.Val1_assign = float.Parse(Plus.text);
+                    GameManager.Instance.Amount_Due = float.Parse(Plus.text);
                     iTween.MoveTo(Counter, iTween.Hash("x", 3.07f, "y", -1.504142f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     GameManager.Instance.Calculate_Total = false;
                     GameObject.Find("Equal").GetComponent<tk2dButton>().enabled = false;
@@ -525,11 +525,11 @@ public partial class Scene6 : MonoBehaviour
             GameManager.Instance.PressEqual = float.Parse(Plus.text, CultureInfo.InvariantCulture);
             if (GameManager.Instance.PressEqual == GameManager.Instance.Cash_Received)
             {
-                if (GameManager.Instance.Val1_assign == GameManager.Instance.Cash_Received)
+                if (GameManager.Instance.Amount_Due == GameManager.Instance.Cash_Received)
                 {
 
-                    GameManager.Instance.Val1_assign = GameManager.Instance.Val1_assign - GameManager.Instance.Cash_Received;
-                    Plus.text = string.Empty + GameManager.Instance.Val1_assign;
+                    GameManager.Instance.Amount_Due = GameManager.Instance.Amount_Due - GameManager.Instance.Cash_Received;
+                    Plus.text = string.Empty + GameManager.Instance.Amount_Due;
                     iTween.MoveTo(Counter, iTween.Hash("x", 3.07f, "y", -1.504142f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     GameManager.Instance.Calculate_Total = false;
                     GameManager.Instance.Put_in_Counter = false;
@@ -543,10 +543,10 @@ public partial class Scene6 : MonoBehaviour
                 else
                 {
 
-                    GameManager.Instance.Val1_assign = GameManager.Instance.Val1_assign - GameManager.Instance.Cash_Received;
-                    Plus.text = string.Empty + GameManager.Instance.Val1_assign;
+                    GameManager.Instance.Amount_Due = GameManager.Instance.Amount_Due - GameManager.Instance.Cash_Received;
+                    Plus.text = string.Empty + GameManager.Instance.Amount_Due;
                     Plus.text = Plus.text.Remove(0, 1);
-                    GameManager.Instance.Val1_assign = float.Parse(Plus.text);
+                    GameManager.Instance.Amount_Due = float.Parse(Plus.text);
                     iTween.MoveTo(Counter, iTween.Hash("x", 3.07f, "y", -1.504142f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     GameObject.Find("Equal").GetComponent<tk2dButton>().enabled = false;
                     GameManager.Instance.Calculate_Total = false;
@@ -715,7 +715,7 @@ public partial class Scene6 : MonoBehaviour
             GameManager.Instance.Atm_Total_Val = float.Parse(Total_A.text, CultureInfo.InvariantCulture);
         }
 
-        if(GameManager.Instance.Val1_assign== GameManager.Instance.Atm_Total_Val)
+        if(GameManager.Instance.Amount_Due== GameManager.Instance.Atm_Total_Val)
         {
             ATnum1.GetComponent<Renderer>().sortingOrder = 0;
             ATnum2.GetComponent<Renderer>().sortingOrder = 0;

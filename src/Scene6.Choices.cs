@@ -24,7 +24,7 @@ using UnityEngine;
 		// Sent by the buttons Level1 to Level5 on Leve_Bg: starts the round and its timer.
 		void Select_Level(int level)
 		{
-			GameManager.Instance.Check_Level = level;
+			GameManager.Instance.Selected_Level = level;
 			GameManager.Instance.Stop_Time = false;
 			iTween.MoveTo (Leve_Bg, iTween.Hash ("x", 0f, "y", 6.32f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce));
 		}

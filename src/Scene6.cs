@@ -53,15 +53,15 @@ public partial class Scene6 : MonoBehaviour
         GameManager.Instance.Count_Press_Dot = 0;
         // Round length in seconds; Update counts it down only while Stop_Time is false.
         GameManager.Instance.Remaining_Time = 90;
-        GameManager.Instance.Returned_Amount2 = 0;
+        GameManager.Instance.Returned_Total = 0;
         GameManager.Instance.Enter_Atm_Num = 0;
         GameManager.Instance.Atm_Nums = 0;
         GameManager.Instance.Atm_Total_Val = 0;
         GameManager.Instance.Atm_Press_Dot = 0;
         GameManager.Instance.Put_Card = 0;
         GameManager.Instance.cardto_customer = true;
-        GameManager.Instance.Check_Level = 0;
-        GameManager.Instance.Click_Level = false;
+        GameManager.Instance.Selected_Level = 0;
+        GameManager.Instance.Item_Called = false;
 
         MyNum1.text = string.Empty;
         MyNum2.text = string.Empty;
@@ -91,12 +91,12 @@ public partial class Scene6 : MonoBehaviour
 
         Text2.transform.localScale = new Vector2(0.5f, 0.6f);
         Cash_R.text = string.Empty;
-        Cash_Returned.text = string.Empty + GameManager.Instance.Returned_Amount2;
+        Cash_Returned.text = string.Empty + GameManager.Instance.Returned_Total;
         // "+" stays off until Click1 has filled a position.
         GameObject.Find("PL").GetComponent<tk2dButton>().enabled = false;
         GameManager.Instance.Val1 = 0;
         GameManager.Instance.Val2 = 0;
-        GameManager.Instance.Val1_assign = 0;
+        GameManager.Instance.Amount_Due = 0;
         GameManager.Instance.PressPlus = 15;
 
          // The customer cannot be clicked until the payment stage in Update enables him.
@@ -139,12 +139,12 @@ public partial class Scene6 : MonoBehaviour
         // MyObj must therefore start with a three-character number: "2.5..." gives 2.5 and
         // "120..." gives 120, read with a point whatever the device's locale. Anything else makes
         // float.Parse throw and ends the coroutine.
-        int mynum = Random.Range(0, MyObj.Length);
-        GameObject myobj = Instantiate(MyObj[mynum]);
-        Get_name = myobj.GetComponent<tk2dSprite>().name;
+        int index = Random.Range(0, MyObj.Length);
+        GameObject item = Instantiate(MyObj[index]);
+        Get_name = item.GetComponent<tk2dSprite>().name;
         Get_name = Get_name.Substring(0, 3);
-        GameManager.Instance.Obj_val = float.Parse(Get_name, CultureInfo.InvariantCulture);
-        iTween.MoveTo(myobj, iTween.Hash("x", -3.088384f, "y", -1.4573833f, "time", 0.8f, "easetype", iTween.EaseType.linear));
+        GameManager.Instance.Item_Price = float.Parse(Get_name, CultureInfo.InvariantCulture);
+        iTween.MoveTo(item, iTween.Hash("x", -3.088384f, "y", -1.4573833f, "time", 0.8f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(0.6f);
         iTween.MoveTo(Calculator, iTween.Hash("x", -3.2052f, "y", 1.06f, "time", 0.5f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(0.7f);
@@ -164,15 +164,15 @@ public partial class Scene6 : MonoBehaviour
         }
 
         // Levels 1 to 5 wait for level + 2 orders before payment: level 3 pays at Count_Order 5.
-        int level = GameManager.Instance.Check_Level;
+        int level = GameManager.Instance.Selected_Level;
         if (level >= 1 && level <= 5)
         {
             int paymentOrder = level + 2;
-            // Click_Level makes this start Move_Bag only once until it is cleared again.
-            if (GameManager.Instance.Count_Order < paymentOrder && !GameManager.Instance.Click_Level)
+            // Item_Called makes this start Move_Bag only once until it is cleared again.
+            if (GameManager.Instance.Count_Order < paymentOrder && !GameManager.Instance.Item_Called)
             {
                 StartCoroutine("Move_Bag");
-                GameManager.Instance.Click_Level = true;
+                GameManager.Instance.Item_Called = true;
             }
             if (GameManager.Instance.Count_Order == paymentOrder && GameManager.Instance.Remaining_Time > 0)
             {
@@ -211,10 +211,10 @@ public partial class Scene6 : MonoBehaviour
             GameManager.Instance.Stop_Time = true;
         }
 
-        // The round is won when the amount owed, Val1_assign, is back to 0 with time left.
+        // The round is won when the amount owed, Amount_Due, is back to 0 with time left.
         // Call_Next and Customer_Bill must both have been cleared for this to fire, and they are
         // set again below so it fires once.
-        if (GameManager.Instance.Val1_assign == 0 && !GameManager.Instance.Call_Next && GameManager.Instance.Remaining_Time > 0 && !GameManager.Instance.Customer_Bill)
+        if (GameManager.Instance.Amount_Due == 0 && !GameManager.Instance.Call_Next && GameManager.Instance.Remaining_Time > 0 && !GameManager.Instance.Customer_Bill)
         {
             GameObject.Find("Particle_3").GetComponent<ParticleSystem>().Play();
             if (GameObject.Find("Scene6"))

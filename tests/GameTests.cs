@@ -41,7 +41,7 @@ public class GameTests : Play
 		Assert.Equal ("Time: 88", Text ("Timer"));
 		Do ("wait 2");
 		Assert.Equal (2.02f, At ("Boy").x, 3);
-		Assert.Equal (float.Parse (Item ().name.Substring (0, 3)), State.Obj_val);
+		Assert.Equal (float.Parse (Item ().name.Substring (0, 3)), State.Item_Price);
 	}
 
 	// Job 3
@@ -73,7 +73,7 @@ public class GameTests : Play
 			Open_Shop (2, "Scene6", 1);
 			Do ("click Level1", "wait 3.7");
 			Price_Item ();
-			Assert.Equal (7.5f, State.Val1_assign);
+			Assert.Equal (7.5f, State.Amount_Due);
 		} finally {
 			CultureInfo.CurrentCulture = culture;
 		}
@@ -103,7 +103,7 @@ public class GameTests : Play
 		Bag_Items (1);
 		Do ("wait 1");
 		Assert.Equal (0.51f, At ("Payment").y, 3);
-		Assert.Equal (22.5f, State.Val1_assign);
+		Assert.Equal (22.5f, State.Amount_Due);
 	}
 
 	[Fact]
@@ -130,7 +130,7 @@ public class GameTests : Play
 		Assert.Equal (" $50", Text ("Cash_R"));
 		Assert.Equal (2.080103f, At ("Cash50").x, 3);
 		Assert.Equal ("27.5", Text ("Plus"));
-		Assert.Equal (27.5f, State.Val1_assign);
+		Assert.Equal (27.5f, State.Amount_Due);
 		Assert.Equal (3.07f, At ("Counter").x, 3);
 	}
 
@@ -150,7 +150,7 @@ public class GameTests : Play
 	public void Exact_cash_skips_the_change_step ()
 	{
 		Pay_Cash (2, 0);
-		Assert.Equal (0, State.Val1_assign);
+		Assert.Equal (0, State.Amount_Due);
 		Fill_Till ();
 		Assert.Equal ("place-receipt", Sprite ("Text1"));
 		Assert.False (State.Call_Next);
@@ -165,11 +165,11 @@ public class GameTests : Play
 		Vector3 start = At ("50rupee1");
 		Do ("drag 50rupee1 1.8 1", "wait 0.6");
 		Assert.Equal (start.x, At ("50rupee1").x, 3);
-		Assert.Equal (27.5f, State.Val1_assign);
+		Assert.Equal (27.5f, State.Amount_Due);
 
 		Do ("drag 10rupee1 1.8 1");
 		Assert.Equal ("Cash Returned = 10", Text ("Cash_Returned"));
-		Assert.Equal (17.5f, State.Val1_assign);
+		Assert.Equal (17.5f, State.Amount_Due);
 		Give_Change ();
 		Assert.Equal ("Cash Returned = 27.5", Text ("Cash_Returned"));
 		Assert.Equal ("place-receipt", Sprite ("Text1"));
@@ -304,7 +304,7 @@ public class GameTests : Play
 	public void The_customer_hands_the_cash_of_the_table (float owed, int received)
 	{
 		Do ("load 2", "wait 0.1");
-		State.Val1_assign = owed;
+		State.Amount_Due = owed;
 		State.Payment_Cash = false;
 		Find ("Scene6").SendMessage ("Click_Customer");
 		Assert.Equal (received, State.Cash_Received);
@@ -319,11 +319,11 @@ public class GameTests : Play
 	public void Equal_turns_the_cash_typed_into_the_change_due (float owed, int received, string typed, float due, string shown)
 	{
 		Do ("load 2", "wait 0.1");
-		State.Val1_assign = owed;
+		State.Amount_Due = owed;
 		State.Cash_Received = received;
 		Type ("Key", typed);
 		Find ("Scene6").SendMessage ("Equal_to");
-		Assert.Equal (due, State.Val1_assign);
+		Assert.Equal (due, State.Amount_Due);
 		Assert.Equal (shown, shown == "incorrect value" ? Text ("Text1") : Text ("Plus"));
 		Assert.Equal (shown == "incorrect value", State.Calculate_Total);
 	}

@@ -125,7 +125,7 @@ public class Play
 	protected static void Give_Change ()
 	{
 		for (int j = 0; j < Change_Tags.Length; j++)
-			for (int k = 1; k <= 4 && State.Val1_assign >= Change_Values [j]; k++)
+			for (int k = 1; k <= 4 && State.Amount_Due >= Change_Values [j]; k++)
 				Do ("drag " + Change_Tags [j] + k + " 1.8 1");
 	}
 }
