@@ -273,7 +273,6 @@ public partial class Scene6 : MonoBehaviour
         MyNum3.GetComponent<Renderer> ().sortingOrder = 0;
         GameManager.Instance.Count_Press = 0;
         GameManager.Instance.Press_F1 = false;
-        GameManager.Instance.Press_F1 = false;
         GameManager.Instance.Enter_amount2 = false;
 
         iTween.MoveTo(Indicator3, iTween.Hash("x", -6.519f, "y", 1.3733f, "time", 0.4f, "easetype", iTween.EaseType.linear));
@@ -397,7 +396,6 @@ public partial class Scene6 : MonoBehaviour
 
             Wallet.GetComponent<Renderer> ().sortingOrder = 6;
             iTween.MoveTo(Text2, iTween.Hash("x", -0.3995759f, "y", 6.19334f, "time", 0.3f, "easetype", iTween.EaseType.linear));
-            Boy.GetComponent<tk2dButton> ().enabled = false;
             Boy.GetComponent<tk2dButton> ().enabled = false;
             // Min unlocks the change stage; Equal follows in Amount_Customer after 0.5 s.
             GameObject.Find ("Min").GetComponent<tk2dButton> ().enabled = true;

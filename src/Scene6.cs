@@ -243,7 +243,6 @@ public partial class Scene6 : MonoBehaviour
             GameManager.Instance.Customer_Bill = true;
             Timer.GetComponent<Renderer>().sortingOrder = 0;
             Indicator.GetComponent<Renderer>().sortingOrder = 0;
-            GameManager.Instance.Customer_Bill = true;
         }
     }
 
