@@ -4,11 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of the game, then the rules the jobs rest on.
+/// One test for each part of the game, then the rules they rest on.
 /// </summary>
 public class GameTests : Play
 {
-	// Job 1
 	[Fact]
 	public void Map_unlocks_shops_by_saved_score_and_refuses_a_locked_one ()
 	{
@@ -32,7 +31,6 @@ public class GameTests : Play
 		Assert.Null (Find ("Scene3"));
 	}
 
-	// Job 2
 	[Fact]
 	public void Picking_a_level_starts_the_timer_and_brings_the_customer_and_an_item ()
 	{
@@ -44,7 +42,6 @@ public class GameTests : Play
 		Assert.Equal (float.Parse (Item ().name.Substring (0, 3)), State.Item_Price);
 	}
 
-	// Job 3
 	[Fact]
 	public void Price_entry_adds_the_right_price_refuses_a_wrong_one_and_clears ()
 	{
@@ -91,7 +88,6 @@ public class GameTests : Play
 		Assert.Equal (1.5f, State.PressPlus);
 	}
 
-	// Job 4
 	[Fact]
 	public void Level_plus_two_bagged_items_bring_the_payment_panel ()
 	{
@@ -122,7 +118,6 @@ public class GameTests : Play
 		Assert.Same (Find ("Bag").transform, Find (item).transform.parent);
 	}
 
-	// Job 5
 	[Fact]
 	public void Cash_payment_takes_the_customers_notes_and_leaves_the_change_due ()
 	{
@@ -134,7 +129,6 @@ public class GameTests : Play
 		Assert.Equal (3.07f, At ("Counter").x, 3);
 	}
 
-	// Job 6
 	[Fact]
 	public void Notes_in_the_till_add_up_to_the_cash_received_and_open_the_change_step ()
 	{
@@ -156,7 +150,6 @@ public class GameTests : Play
 		Assert.False (State.Call_Next);
 	}
 
-	// Job 7
 	[Fact]
 	public void Change_counts_down_and_refuses_a_piece_larger_than_due ()
 	{
@@ -176,7 +169,6 @@ public class GameTests : Play
 		Assert.False (State.Call_Next);
 	}
 
-	// Job 8
 	[Fact]
 	public void The_receipt_completes_the_round_with_stars_for_the_time_left ()
 	{
@@ -209,7 +201,6 @@ public class GameTests : Play
 		Assert.Equal (20, Order ("Star1"));
 	}
 
-	// Job 9
 	[Fact]
 	public void Card_payment_runs_through_the_terminal_and_completes_with_card_and_receipt ()
 	{
@@ -237,7 +228,6 @@ public class GameTests : Play
 		Assert.Same (Find ("Boy").transform, Find ("Card1").transform.parent);
 	}
 
-	// Job 10
 	[Fact]
 	public void At_time_out_the_failure_panel_shows_and_nothing_more_is_bagged ()
 	{
@@ -260,7 +250,6 @@ public class GameTests : Play
 		Assert.NotNull (Item ());
 	}
 
-	// Job 11
 	[Fact]
 	public void Replay_reloads_the_shop_Home_loads_the_start_and_Escape_the_map ()
 	{
@@ -276,7 +265,6 @@ public class GameTests : Play
 		Assert.NotNull (Find ("Sound"));
 	}
 
-	// Job 12
 	[Fact]
 	public void The_sound_object_survives_every_scene_load ()
 	{
