@@ -12,7 +12,7 @@ public class GameManager {
 	public bool Press_F2;
 	public bool Amount_Check;
 	public bool Enter_amount;
-	public bool Enter_amount2;
+	public bool Enter_Cash;
 	public bool Calculate_Total;
 	public bool Call_Next;
 	public bool Put_in_Counter;

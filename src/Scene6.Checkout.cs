@@ -11,7 +11,7 @@ public partial class Scene6 : MonoBehaviour
     /// <summary>
     /// Calculator keypad: 10 stands for the 0 key and 11 for the decimal point. Up to three
     /// positions, MyNum1 to MyNum3, fill left to right, and Count_Enternum counts them; presses
-    /// after the third are ignored. With Enter_amount2 false the item price is being entered;
+    /// after the third are ignored. With Enter_Cash false the item price is being entered;
     /// otherwise the cash amount is.
     /// </summary>
     void Click1 (int val)
@@ -19,7 +19,7 @@ public partial class Scene6 : MonoBehaviour
 
 
         GameObject.Find ("Button_Sound").GetComponent<AudioSource> ().Play ();
-        if(GameManager.Instance.Enter_amount2==false)
+        if(GameManager.Instance.Enter_Cash==false)
         {
             if (GameManager.Instance.Count_Enternum == 0)
             {
@@ -205,7 +205,7 @@ public partial class Scene6 : MonoBehaviour
             GameManager.Instance.PressPlus = float.Parse (Plus.text, CultureInfo.InvariantCulture);
             GameManager.Instance.Count_Enternum = 0;
         }
-        if (GameManager.Instance.Enter_amount2 == false)
+        if (GameManager.Instance.Enter_Cash == false)
         {
             // This is an exact float match against the price parsed in Move_Bag. Both values come
             // from parsing decimal text, so the same typed text gives the same value.
@@ -230,7 +230,7 @@ public partial class Scene6 : MonoBehaviour
                 iTween.MoveTo(Indicator, iTween.Hash("x", 3.2377f, "y", -2.077f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", "loop"));
                 // Further presses now go to cash entry until Move_Bag or Click_Clear opens price
                 // entry again.
-                GameManager.Instance.Enter_amount2 = true;
+                GameManager.Instance.Enter_Cash = true;
 
             } else {
 
@@ -273,7 +273,7 @@ public partial class Scene6 : MonoBehaviour
         MyNum3.GetComponent<Renderer> ().sortingOrder = 0;
         GameManager.Instance.Count_Press = 0;
         GameManager.Instance.Press_F1 = false;
-        GameManager.Instance.Enter_amount2 = false;
+        GameManager.Instance.Enter_Cash = false;
 
         iTween.MoveTo(Indicator3, iTween.Hash("x", -6.519f, "y", 1.3733f, "time", 0.4f, "easetype", iTween.EaseType.linear));
 
@@ -440,7 +440,7 @@ public partial class Scene6 : MonoBehaviour
     /// </summary>
     void Click_Minus()
     {
-        GameManager.Instance.Enter_amount2 = true;
+        GameManager.Instance.Enter_Cash = true;
         GameObject.Find("Min").GetComponent<tk2dButton>().enabled = false;
 
     }

@@ -30,7 +30,7 @@ public partial class Scene6 : MonoBehaviour
     /// <summary>
     /// Puts every GameManager field this round reads into its starting state. Several flags lock
     /// something while true. Stop_Time holds the timer. Call_Next and Customer_Bill keep the
-    /// round-complete check in Update from firing. Enter_amount2 sends keypad presses to the cash
+    /// round-complete check in Update from firing. Enter_Cash sends keypad presses to the cash
     /// branch of Click1 rather than price entry.
     /// </summary>
     void Start()
@@ -38,7 +38,7 @@ public partial class Scene6 : MonoBehaviour
         GameManager.Instance.Returned_Amount = 1;
         GameManager.Instance.Amount_Check = true;
         GameManager.Instance.Enter_amount = true;
-        GameManager.Instance.Enter_amount2 = true;
+        GameManager.Instance.Enter_Cash = true;
         GameManager.Instance.Call_Next = true;
         GameManager.Instance.Put_in_Counter = true;
         GameManager.Instance.Press_Val = true;
@@ -150,7 +150,7 @@ public partial class Scene6 : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         // Price entry opens only after the calculator is in place; until then presses go to the
         // cash branch of Click1.
-        GameManager.Instance.Enter_amount2 = false;
+        GameManager.Instance.Enter_Cash = false;
         iTween.MoveTo(Text2, iTween.Hash("x", -0.3995759f, "y", 2.19334f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
        
